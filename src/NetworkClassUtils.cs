@@ -10,57 +10,51 @@ namespace CalcSubnet
         /// </summary>
         private static int GetLength(NetworkClass networkClass)
         {
-            int num = 0;
             switch (networkClass)
             {
                 case NetworkClass.A:
-                    num = 0x17;
-                    break;
+                    return 23;
 
                 case NetworkClass.LOOPBACK:
-                    num = 0x17;
-                    break;
+                    return 23;
 
                 case NetworkClass.B:
-                    num = 15;
-                    break;
+                    return 15;
 
                 case NetworkClass.C:
-                    num = 7;
-                    break;
+                    return 7;
             }
-            return num;
+            return 0;
         }
 
         public static NetworkClass Get(int firstOctet)
         {
-            NetworkClass networkClass = NetworkClass.A;
-            if ((firstOctet > 1) && (firstOctet < 0x7f))
+            if ((firstOctet > 1) && (firstOctet < 127))
             {
                 return NetworkClass.A;
             }
-            if (firstOctet == 0x7f)
+            if (firstOctet == 127)
             {
                 return NetworkClass.LOOPBACK;
             }
-            if ((firstOctet > 0x7f) && (firstOctet < 0xc0))
+            if ((firstOctet > 127) && (firstOctet < 192))
             {
                 return NetworkClass.B;
             }
-            if ((firstOctet > 0xbf) && (firstOctet < 0xe0))
+            if ((firstOctet > 191) && (firstOctet < 224))
             {
                 return NetworkClass.C;
             }
-            if ((firstOctet > 0xdf) && (firstOctet < 240))
+            if ((firstOctet > 223) && (firstOctet < 240))
             {
                 return NetworkClass.D;
             }
             // Anything from 240 upward, including values above 255, is reported as E.
-            if (firstOctet > 0xef)
+            if (firstOctet > 239)
             {
-                networkClass = NetworkClass.E;
+                return NetworkClass.E;
             }
-            return networkClass;
+            return NetworkClass.A;
         }
 
         /// <summary>
@@ -71,47 +65,47 @@ namespace CalcSubnet
 
         public static int[] GetMaximumSubnets(NetworkClass networkClass)
         {
-            int[] numArray = new int[GetLength(networkClass)];
-            for (int i = 0; i < numArray.Length; i++)
+            int[] maximumSubnets = new int[GetLength(networkClass)];
+            for (int i = 0; i < maximumSubnets.Length; i++)
             {
                 // Row i holds 2^i subnets. The largest, 2^22 for A, still fits in an int.
-                numArray[i] = (int) Math.Pow(2.0, (double) i);
+                maximumSubnets[i] = (int) Math.Pow(2.0, i);
             }
-            return numArray;
+            return maximumSubnets;
         }
 
         public static int[] GetHostsPerSubnets(NetworkClass networkClass)
         {
-            int[] numArray = new int[GetLength(networkClass)];
-            for (int i = 0; i < numArray.Length; i++)
+            int[] hostsPerSubnet = new int[GetLength(networkClass)];
+            for (int i = 0; i < hostsPerSubnet.Length; i++)
             {
                 // Host bits run from length+1 down. For B, row 0 is 2^16-2 = 65534 and the last
                 // row is 2^2-2 = 2, since network and broadcast addresses are excluded.
-                numArray[i] = (int) (Math.Pow(2.0, (double) ((numArray.Length + 1) - i)) - 2.0);
+                hostsPerSubnet[i] = (int) (Math.Pow(2.0, (hostsPerSubnet.Length + 1) - i) - 2.0);
             }
-            return numArray;
+            return hostsPerSubnet;
         }
 
         public static int[] GetSubnetBits(NetworkClass networkClass)
         {
-            int[] numArray = new int[GetLength(networkClass)];
-            for (int i = 0; i < numArray.Length; i++)
+            int[] subnetBits = new int[GetLength(networkClass)];
+            for (int i = 0; i < subnetBits.Length; i++)
             {
-                numArray[i] = i;
+                subnetBits[i] = i;
             }
-            return numArray;
+            return subnetBits;
         }
 
         public static int[] GetMaskBits(NetworkClass networkClass)
         {
-            int[] numArray = new int[GetLength(networkClass)];
-            for (int i = 0; i < numArray.Length; i++)
+            int[] maskBits = new int[GetLength(networkClass)];
+            for (int i = 0; i < maskBits.Length; i++)
             {
                 // Prefix lengths run from 31-length up to 30, in step with the subnet-bits row.
                 // For B that is 16 through 30; for C, 24 through 30.
-                numArray[i] = (0x1e - numArray.Length) + 1 + i;
+                maskBits[i] = (30 - maskBits.Length) + 1 + i;
             }
-            return numArray;
+            return maskBits;
         }
 
         /// <summary>
@@ -119,7 +113,6 @@ namespace CalcSubnet
         /// </summary>
         public static string GetFirstOctetRange(NetworkClass networkClass)
         {
-            string str = string.Empty;
             switch (networkClass)
             {
                 case NetworkClass.A:
@@ -140,7 +133,7 @@ namespace CalcSubnet
                 case NetworkClass.E:
                     return "240-255";
             }
-            return str;
+            return string.Empty;
         }
     }
 }

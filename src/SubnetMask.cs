@@ -6,59 +6,49 @@ namespace CalcSubnet
         /// Only the nine left-aligned patterns of contiguous ones are recognised. Any other
         /// eight-character string, including null, yields 0.
         /// </summary>
-        private int Get(string bytes)
+        private int Get(string bits)
         {
-            int num = 0;
-            string str = bytes;
-            if (str == null)
+            if (bits == null)
             {
-                return num;
+                return 0;
             }
-            if (str != "00000000")
+            if (bits != "00000000")
             {
-                if (str == "10000000")
+                if (bits == "10000000")
                 {
-                    num = 0x80;
-                    return num;
+                    return 128;
                 }
-                if (str == "11000000")
+                if (bits == "11000000")
                 {
-                    num = 0xc0;
-                    return num;
+                    return 192;
                 }
-                if (str == "11100000")
+                if (bits == "11100000")
                 {
-                    num = 0xe0;
-                    return num;
+                    return 224;
                 }
-                if (str == "11110000")
+                if (bits == "11110000")
                 {
-                    num = 240;
-                    return num;
+                    return 240;
                 }
-                if (str == "11111000")
+                if (bits == "11111000")
                 {
-                    num = 0xf8;
-                    return num;
+                    return 248;
                 }
-                if (str == "11111100")
+                if (bits == "11111100")
                 {
-                    num = 0xfc;
-                    return num;
+                    return 252;
                 }
-                if (str == "11111110")
+                if (bits == "11111110")
                 {
-                    num = 0xfe;
-                    return num;
+                    return 254;
                 }
-                if (str == "11111111")
+                if (bits == "11111111")
                 {
-                    num = 0xff;
+                    return 255;
                 }
-                return num;
+                return 0;
             }
-            num = 0;
-            return num;
+            return 0;
         }
 
         public int MaskBits { get; private set; }
@@ -79,29 +69,29 @@ namespace CalcSubnet
 
         public SubnetMask(int maskBits)
         {
-            string bytes = string.Empty;
-            if (maskBits > 0x20)
+            string bits = string.Empty;
+            if (maskBits > 32)
             {
-                maskBits = 0x20;
+                maskBits = 32;
             }
             this.MaskBits = maskBits;
             // Builds a 32-character bit string, ones for the first maskBits positions and zeros
             // after. That is why every octet handed to Get is always a contiguous-ones pattern.
-            for (int i = 0; i < 0x20; i++)
+            for (int i = 0; i < 32; i++)
             {
-                bytes = bytes + $"{((i >= maskBits) ? 0 : 1)}";
+                bits = bits + $"{((i >= maskBits) ? 0 : 1)}";
             }
-            this.Octet1 = this.Get(bytes.Substring(0, 8));
-            this.Octet2 = this.Get(bytes.Substring(8, 8));
-            this.Octet3 = this.Get(bytes.Substring(0x10, 8));
-            this.Octet4 = this.Get(bytes.Substring(0x18, 8));
+            this.Octet1 = this.Get(bits.Substring(0, 8));
+            this.Octet2 = this.Get(bits.Substring(8, 8));
+            this.Octet3 = this.Get(bits.Substring(16, 8));
+            this.Octet4 = this.Get(bits.Substring(24, 8));
             // Both strings and the wildcard below depend on the octets already being set. They
             // must stay after the four Get calls.
             this.MaskWithMaskBits = $"{this.Octet1}.{this.Octet2}.{this.Octet3}.{this.Octet4} /{this.MaskBits}";
             this.MaskWithoutMaskBits = $"{this.Octet1}.{this.Octet2}.{this.Octet3}.{this.Octet4}";
             // Each wildcard octet is the bitwise complement of the mask octet, e.g. 240 becomes
             // 15.
-            this.WildCardMask = $"{0xff - this.Octet1}.{0xff - this.Octet2}.{0xff - this.Octet3}.{0xff - this.Octet4}";
+            this.WildCardMask = $"{255 - this.Octet1}.{255 - this.Octet2}.{255 - this.Octet3}.{255 - this.Octet4}";
         }
     }
 }

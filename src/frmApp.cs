@@ -477,9 +477,9 @@ namespace CalcSubnet {
 		/// </summary>
 		private bool IsNewNetworkClass() {
 			bool isNew = false;
-			NetworkClass tmp = NetworkClassUtils.Get(numOctet1.Value);
-			if (tmp != _networkClass) {
-				_networkClass = tmp;
+			NetworkClass networkClass = NetworkClassUtils.Get(numOctet1.Value);
+			if (networkClass != _networkClass) {
+				_networkClass = networkClass;
 				isNew = true;
 			}
 
@@ -493,8 +493,8 @@ namespace CalcSubnet {
 		/// state is kept.
 		/// </summary>
 		private void SetSubnetMasks() {
-			SubnetMask tmp = cboSubnetMask.SelectedItem as SubnetMask;
-			int maskBits = tmp == null ? _subnetMasks[0].MaskBits : tmp.MaskBits;
+			SubnetMask selectedMask = cboSubnetMask.SelectedItem as SubnetMask;
+			int maskBits = selectedMask == null ? _subnetMasks[0].MaskBits : selectedMask.MaskBits;
 
 			// Skips the prefixes shorter than the class default. _subnetMasks[i] holds i + 8 bits,
 			// so class B starts at index 8 (16 bits) and class C at index 16 (24 bits).

@@ -36,7 +36,7 @@ namespace CalcSubnet {
 		private TextBox txtNetworkClass;
 		private TextBox txtFirstOctetRange;
 		private TextBox txtHexIPAddress;
-		private TextBox txtWildcarMask;
+		private TextBox txtWildcardMask;
 		private TextBox txtHostAddressRange;
 		private TextBox txtSubnetId;
 		private TextBox txtBroadcastAddress;
@@ -98,7 +98,7 @@ namespace CalcSubnet {
 			this.lblHexIPAddress = new Label();
 			this.txtHexIPAddress = new TextBox();
 			this.lblWildcardMask = new Label();
-			this.txtWildcarMask = new TextBox();
+			this.txtWildcardMask = new TextBox();
 			this.lblMaximumSubnets = new Label();
 			this.lblHostPerSubnet = new Label();
 			this.lblHostAddressRange = new Label();
@@ -271,12 +271,12 @@ namespace CalcSubnet {
 			this.lblWildcardMask.Size = new Size(88, 15);
 			this.lblWildcardMask.TabIndex = 15;
 			this.lblWildcardMask.Text = "Wildcard mask:";
-			// txtWildcarMask
-			this.txtWildcarMask.Location = new Point(136, 140);
-			this.txtWildcarMask.Name = "txtWildcarMask";
-			this.txtWildcarMask.ReadOnly = true;
-			this.txtWildcarMask.Size = new Size(104, 23);
-			this.txtWildcarMask.TabIndex = 16;
+			// txtWildcardMask
+			this.txtWildcardMask.Location = new Point(136, 140);
+			this.txtWildcardMask.Name = "txtWildcardMask";
+			this.txtWildcardMask.ReadOnly = true;
+			this.txtWildcardMask.Size = new Size(104, 23);
+			this.txtWildcardMask.TabIndex = 16;
 			// lblMaximumSubnets
 			this.lblMaximumSubnets.AutoSize = true;
 			this.lblMaximumSubnets.Location = new Point(256, 179);
@@ -437,7 +437,7 @@ namespace CalcSubnet {
 			this.Controls.Add(this.lblHostAddressRange);
 			this.Controls.Add(this.lblHostPerSubnet);
 			this.Controls.Add(this.lblMaximumSubnets);
-			this.Controls.Add(this.txtWildcarMask);
+			this.Controls.Add(this.txtWildcardMask);
 			this.Controls.Add(this.lblWildcardMask);
 			this.Controls.Add(this.txtHexIPAddress);
 			this.Controls.Add(this.lblHexIPAddress);
@@ -554,7 +554,7 @@ namespace CalcSubnet {
 			txtBroadcastAddress.Text = ipAddress.BroadcastAddress;
 			txtSubnetBitmap.Text = ipAddress.SubnetBitmap;
 			txtHexIPAddress.Text = ipAddress.HexIPAddress;
-			txtWildcarMask.Text = ipAddress.SubnetMask.WildCardMask;
+			txtWildcardMask.Text = ipAddress.SubnetMask.WildCardMask;
 
 			txtIPAddressRange.Text = ipAddress.IPAddressRange;
 		}

@@ -5,7 +5,7 @@ using Xunit;
 namespace CalcSubnet.Tests {
 	public class FormTests {
 		static readonly string[] Lists = { "cboSubnetMask", "cboSubnetBits", "cboMaskBits", "cboMaximumSubnets", "cboHostsPerSubnet" };
-		static readonly string[] Results = { "txtIPAddress", "txtHexIPAddress", "txtNetworkClass", "txtFirstOctetRange", "txtSubnetMask", "txtWildcarMask", "txtIPAddressRange", "txtHostAddressRange", "txtSubnetId", "txtBroadcastAddress", "txtSubnetBitmap" };
+		static readonly string[] Results = { "txtIPAddress", "txtHexIPAddress", "txtNetworkClass", "txtFirstOctetRange", "txtSubnetMask", "txtWildcardMask", "txtIPAddressRange", "txtHostAddressRange", "txtSubnetId", "txtBroadcastAddress", "txtSubnetBitmap" };
 
 		static frmApp Open() {
 			frmApp form = new frmApp();
